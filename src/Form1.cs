@@ -128,6 +128,7 @@ namespace ZPL_DEMO
                 }
                 else
                 {
+                    iStatus = zpl_dll.PrinterDestroy(opp_dll.printer);      //Disconnect with printer
                     MessageBox.Show("Port open failed,please check the port settings");
                 }
             }
